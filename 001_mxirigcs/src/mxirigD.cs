@@ -202,6 +202,15 @@ namespace mxirigcs
         /// </summary>
         MAX_BOARD_HWID = 8
     }
+    /// <summary>
+    /// The card kinds the configuration utility knows, by the id mxIrigbGetHardwareID reports.
+    /// </summary>
+    public enum _MXIRIG_CARD_ID_
+    {
+        MXIRIG_PCIE_V1 = 3,
+        MXIRIG_PCIE_C37 = 4,
+        MXIRIG_USB_1T1D = 5
+    }
     /* Registers define */
     public enum _FPGA_REGS_ : UInt32
     {
@@ -257,13 +266,19 @@ namespace mxirigcs
         TIMESRC_FREERUN = 0,
         TIMESRC_FIBER,
         TIMESRC_PORT1,
-        TIMESRC_UNKNOWN
+        TIMESRC_UNKNOWN,
+        MXIRIG_SYNC_NONE = TIMESRC_FREERUN,
+        MXIRIG_SYNC_BY_FIBER = TIMESRC_FIBER,
+        MXIRIG_SYNC_BY_IN_PORT_1 = TIMESRC_PORT1
     }
     public enum _SIGNAL_TYPE_ : int
     {
         TYPE_TTL = 0,
         TYPE_DIFFERENTIAL,
-        TYPE_UNKNOWN
+        TYPE_UNKNOWN,
+        MXIRIG_TYPE_TTL = TYPE_TTL,
+        MXIRIG_TYPE_DIF = TYPE_DIFFERENTIAL,
+        MXIRIG_TYPE_NONE = TYPE_UNKNOWN
     }
     public enum _IRIG_SIGNAL_STATUS_ : int
     {
@@ -275,7 +290,8 @@ namespace mxirigcs
         IRIG_STATUS_OFF_LINE,
         IRIG_STATUS_FRAME_ERROR,
         IRIG_STATUS_PARITY_ERROR,
-        IRIG_STATUS_UNKNOWN
+        IRIG_STATUS_UNKNOWN,
+        MXIRIG_STATUS_OFF_LINE = IRIG_STATUS_OFF_LINE
     }
 
     public enum _PORT_LIST_ : int 
@@ -288,7 +304,13 @@ namespace mxirigcs
         PORT_2,
         PORT_3,
         PORT_4,
-        PORT_UNKNOWN
+        PORT_UNKNOWN,
+        MXIRIG_FIBER_IN_PORT = PORT_FIBER,
+        MXIRIG_IN_PORT_1 = PORT_1,
+        MXIRIG_OUT_PORT_2 = PORT_2,
+        MXIRIG_OUT_PORT_3 = PORT_3,
+        MXIRIG_OUT_PORT_4 = PORT_4,
+        MXIRIG_DEFAULT_PORT = PORT_UNKNOWN
     }
 
     public enum _OUTPUT_MODE_ : int 
@@ -297,7 +319,9 @@ namespace mxirigcs
         MODE_FROM_PORT1_IN,
         MODE_IRIGB,
         MODE_PPS,
-        MODE_UNKNOWN
+        MODE_UNKNOWN,
+        MXIRIG_OUTPUT_MODE_NONE = MODE_UNKNOWN,
+        MXIRIG_OUTPUT_PORT_IN_1_TO_OUT_PORT_1 = MODE_FROM_PORT1_IN
     }
 
     public enum _PARITY_CHECK_MODE_ : int
@@ -307,7 +331,8 @@ namespace mxirigcs
         /// </summary>
         PARITY_CHECK_EVEN = 0,
         PARITY_CHECK_ODD,
-        PARITY_CHECK_NONE
+        PARITY_CHECK_NONE,
+        MXIRIG_EVEN = PARITY_CHECK_EVEN
     }
     // End IRIG-B BOARD DEFINITIONS --------------------------------------
 

@@ -727,7 +727,7 @@ namespace mxIrigbCardConf
                     }
                 }
 
-                if (mxIrig.mxIrigbGetTime(this.irigbCardHandle, ref rtctime))
+                if (mxIrig.mxIrigbGetTime(this.irigbCardHandle, out rtctime))
                 {
                     var timestr = string.Format("{0:0000}/{1:00}/{2:00} ", rtctime.year, rtctime.mon, rtctime.mday);
                     timestr += string.Format("{0:00}:{1:00}:{2:00}", rtctime.hour, rtctime.min, rtctime.sec);

@@ -319,6 +319,9 @@ namespace mxIrigbCardConf
             foreach (var item in inPortList)
             {
                 mxIrig.mxIrigbGetInputSignalType(this.irigbCardHandle, item.port, ref item.signalType, ref item.inverse);
+                mxIrig.mxIrigbGetInputParityCheckMode(this.irigbCardHandle,
+                                                      (item.port == _PORT_LIST_.MXIRIG_FIBER_IN_PORT ? _RTC_SYNC_SOURCE_.MXIRIG_SYNC_BY_FIBER : _RTC_SYNC_SOURCE_.MXIRIG_SYNC_BY_IN_PORT_1),
+                                                      ref item.parityCheckMode);
 
                 //default type if signal type = None
                 if (item.signalType == _SIGNAL_TYPE_.MXIRIG_TYPE_NONE)

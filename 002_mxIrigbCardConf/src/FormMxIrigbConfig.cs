@@ -114,6 +114,16 @@ namespace mxIrigbCardConf
 
         private void FormMxIrigbConfig_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // Waits for the workers to leave their card calls before the handle is closed below.
+            // Their Invoke calls and completion need the message loop meanwhile.
+            while ((workerReportStatus != null && workerReportStatus.IsBusy)
+                   || (workerReportDiStatus != null && workerReportDiStatus.IsBusy)
+                   || (workerSetTimeToRtc != null && workerSetTimeToRtc.IsBusy))
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+
             if (workerReportStatus != null)
             {
                 workerReportStatus.Dispose();
@@ -133,7 +143,7 @@ namespace mxIrigbCardConf
             }
 
             // Closes the handle opened in Load. This also runs when Load closes the form after a
-            // failed open or an unknown hardware ID.
+            // failed open, a failed hardware ID read or an unknown hardware ID.
             mxIrig.mxIrigbClose(this.irigbCardHandle);
         }
 
@@ -152,7 +162,7 @@ namespace mxIrigbCardConf
             outPortList = new LinkedList<PortInfo>();
 
             // The port lists and card-specific items are built only when the hardware ID is read.
-            // Otherwise the lists stay empty and only the generic combo items below are added.
+            // Otherwise the form reports the device as not found and closes, as for an unknown ID.
             if (mxIrig.mxIrigbGetHardwareID(this.irigbCardHandle, ref this.hardwareId))
             {
                 if (!mxIrig.mxirigb_getreg(this.irigbCardHandle, 0, ref this.revCode))
@@ -297,6 +307,12 @@ namespace mxIrigbCardConf
                     this.Close();
                     return;
                 }
+            }
+            else
+            {
+                MessageBox.Show("Selmeria Irig-B device not found!");
+                this.Close();
+                return;
             }
 
             // Filled after the card-specific branch and before any SelectedIndex is set, because
@@ -573,11 +589,13 @@ namespace mxIrigbCardConf
                 rule = new EventWaitHandleAccessRule(iName, EventWaitHandleRights.Modify | EventWaitHandleRights.Synchronize, AccessControlType.Allow);
                 setSecurity.AddAccessRule(rule);
                 eventWaitHandle.SetAccessControl(setSecurity);
+                eventWaitHandle.Dispose();
 
                 // OpenExisting without a rights argument asks for Synchronize and Modify, the
                 // rights granted just above. Set then wakes the service.
                 eventWaitHandle = EventWaitHandle.OpenExisting(@"Global\mxSyncTime");
                 eventWaitHandle.Set();
+                eventWaitHandle.Dispose();
             }
             catch
             {

@@ -5,7 +5,8 @@
  * keeps them. Built into libmxirig.so by the project's build (Directory.Build.targets).
  *
  * Settings, read from the environment each time they are used:
- *   MXIRIG_HWID     hardware id the card reports; unset means no card (mxIrigbOpen returns 0)
+ *   MXIRIG_HWID     hardware id the card reports; unset means no card (mxIrigbOpen returns 0),
+ *                   and a value that is not a number makes reading the id fail
  *   MXIRIG_REVCODE  hex value DEVICEID takes when the card is opened (default 0)
  *   MXIRIG_STATUS   "fiber,port1" signal status codes (default 1,1: off line)
  */
@@ -111,11 +112,19 @@ void *mxIrigbClose(void *hDev)
 
 BOOL mxIrigbGetHardwareID(void *hDev, int *hwId)
 {
+    char *end;
+    long id;
+
     if (!valid(hDev))
     {
         return 0;
     }
-    *hwId = atoi(getenv("MXIRIG_HWID"));
+    id = strtol(getenv("MXIRIG_HWID"), &end, 10);
+    if (*end != '\0')
+    {
+        return 0;
+    }
+    *hwId = (int)id;
     return 1;
 }
 

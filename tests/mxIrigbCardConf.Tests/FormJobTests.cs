@@ -39,6 +39,7 @@ namespace mxIrigbCardConf.Tests
         [Theory]
         [InlineData(null)]
         [InlineData("9")]
+        [InlineData("not a number")]
         public void StartWithoutAKnownCardSaysDeviceNotFoundAndCloses(string hwid)
         {
             SetCard(hwid);

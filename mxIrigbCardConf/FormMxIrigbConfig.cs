@@ -1344,7 +1344,7 @@ namespace mxIrigbCardConf
             this.comboBoxOutputPolarity = new System.Windows.Forms.ComboBox();
             this.comboBoxOutputSignalType = new System.Windows.Forms.ComboBox();
             this.labelOutputMode = new System.Windows.Forms.Label();
-            this.labelOutoutPolarity = new System.Windows.Forms.Label();
+            this.labelOutputPolarity = new System.Windows.Forms.Label();
             this.comboBoxOutputPort = new System.Windows.Forms.ComboBox();
             this.labelOutputInterface = new System.Windows.Forms.Label();
             this.labelOutputPort = new System.Windows.Forms.Label();
@@ -1490,7 +1490,7 @@ namespace mxIrigbCardConf
             this.groupBoxOutput.Controls.Add(this.comboBoxOutputPolarity);
             this.groupBoxOutput.Controls.Add(this.comboBoxOutputSignalType);
             this.groupBoxOutput.Controls.Add(this.labelOutputMode);
-            this.groupBoxOutput.Controls.Add(this.labelOutoutPolarity);
+            this.groupBoxOutput.Controls.Add(this.labelOutputPolarity);
             this.groupBoxOutput.Controls.Add(this.comboBoxOutputPort);
             this.groupBoxOutput.Controls.Add(this.labelOutputInterface);
             this.groupBoxOutput.Controls.Add(this.labelOutputPort);
@@ -1537,14 +1537,14 @@ namespace mxIrigbCardConf
             this.labelOutputMode.TabIndex = 6;
             this.labelOutputMode.Text = "Mode:";
             // 
-            // labelOutoutPolarity
+            // labelOutputPolarity
             // 
-            this.labelOutoutPolarity.AutoSize = true;
-            this.labelOutoutPolarity.Location = new System.Drawing.Point(6, 70);
-            this.labelOutoutPolarity.Name = "labelOutoutPolarity";
-            this.labelOutoutPolarity.Size = new System.Drawing.Size(44, 12);
-            this.labelOutoutPolarity.TabIndex = 4;
-            this.labelOutoutPolarity.Text = "Polarity:";
+            this.labelOutputPolarity.AutoSize = true;
+            this.labelOutputPolarity.Location = new System.Drawing.Point(6, 70);
+            this.labelOutputPolarity.Name = "labelOutputPolarity";
+            this.labelOutputPolarity.Size = new System.Drawing.Size(44, 12);
+            this.labelOutputPolarity.TabIndex = 4;
+            this.labelOutputPolarity.Text = "Polarity:";
             // 
             // comboBoxOutputPort
             // 
@@ -2009,7 +2009,7 @@ namespace mxIrigbCardConf
         private System.Windows.Forms.TextBox textBoxPpsWidth;
         private System.Windows.Forms.Label labelOutputPpsWidth;
         private System.Windows.Forms.Label labelOutputMode;
-        private System.Windows.Forms.Label labelOutoutPolarity;
+        private System.Windows.Forms.Label labelOutputPolarity;
         private System.Windows.Forms.ComboBox comboBoxOutputPort;
         private System.Windows.Forms.Label labelOutputInterface;
         private System.Windows.Forms.Label labelOutputPort;

@@ -73,7 +73,7 @@ namespace mxIrigbCardConf
 	                                                "Unknown accuracy, 0xC","Unknown accuracy, 0xD",
 	                                                "Unknown accuracy, 0xE","Time not reliable" };
 
-        private int hardwareId = 8;
+        private int hardwareId = (int)_IRIGB_BOARD_HWID_.MAX_BOARD_HWID;
         private uint revCode = 0x20;
         private BackgroundWorker workerSetTimeToRtc;
         private LinkedList<PortInfo> inPortList;
@@ -165,7 +165,7 @@ namespace mxIrigbCardConf
             // Otherwise the form reports the device as not found and closes, as for an unknown ID.
             if (mxIrig.mxIrigbGetHardwareID(this.irigbCardHandle, ref this.hardwareId))
             {
-                if (!mxIrig.mxirigb_getreg(this.irigbCardHandle, 0, ref this.revCode))
+                if (!mxIrig.mxirigb_getreg(this.irigbCardHandle, (uint)_FPGA_REGS_.DEVICEID, ref this.revCode))
                 {
                     MessageBox.Show("Selmeria Irig-B device revision code getting fail!");
                     this.Close();
@@ -575,15 +575,15 @@ namespace mxIrigbCardConf
             //--Set Trigger to Service
             try
             {
-                var eventWaitHandle = (EventWaitHandle)null;
+                EventWaitHandle eventWaitHandle = null;
                 // The Global\ prefix puts the name in the machine-wide namespace, so an event
                 // created in the service's session can be opened from the user's session.
-                string EventName = @"Global\mxSyncTime";
+                string eventName = @"Global\mxSyncTime";
 
                 //Security
-                eventWaitHandle = EventWaitHandle.OpenExisting(EventName, System.Security.AccessControl.EventWaitHandleRights.ReadPermissions | System.Security.AccessControl.EventWaitHandleRights.ChangePermissions);
+                eventWaitHandle = EventWaitHandle.OpenExisting(eventName, EventWaitHandleRights.ReadPermissions | EventWaitHandleRights.ChangePermissions);
                 var setSecurity = eventWaitHandle.GetAccessControl();
-                string iName = System.Environment.UserDomainName + @"\" + System.Environment.UserName;
+                string iName = Environment.UserDomainName + @"\" + Environment.UserName;
                 var rule = new EventWaitHandleAccessRule(iName, EventWaitHandleRights.Modify | EventWaitHandleRights.Synchronize, AccessControlType.Deny);
                 setSecurity.RemoveAccessRule(rule);
                 rule = new EventWaitHandleAccessRule(iName, EventWaitHandleRights.Modify | EventWaitHandleRights.Synchronize, AccessControlType.Allow);
@@ -593,7 +593,7 @@ namespace mxIrigbCardConf
 
                 // OpenExisting without a rights argument asks for Synchronize and Modify, the
                 // rights granted just above. Set then wakes the service.
-                eventWaitHandle = EventWaitHandle.OpenExisting(@"Global\mxSyncTime");
+                eventWaitHandle = EventWaitHandle.OpenExisting(eventName);
                 eventWaitHandle.Set();
                 eventWaitHandle.Dispose();
             }
@@ -796,11 +796,11 @@ namespace mxIrigbCardConf
 
                     if (this.textBoxStatusTimeQuality.InvokeRequired)
                     {
-                        this.textBoxStatusTimeQuality.Invoke(new MethodInvoker(() => { this.textBoxStatusTimeQuality.Text = irigTimeQualityString[(int)rtctime.tq]; }));
+                        this.textBoxStatusTimeQuality.Invoke(new MethodInvoker(() => { this.textBoxStatusTimeQuality.Text = irigTimeQualityString[rtctime.tq]; }));
                     }
                     else
                     {
-                        this.textBoxStatusTimeQuality.Text = irigTimeQualityString[(int)rtctime.tq];
+                        this.textBoxStatusTimeQuality.Text = irigTimeQualityString[rtctime.tq];
                     }
 
                     if (this.radioButtonStatusLsp.InvokeRequired)
@@ -971,7 +971,7 @@ namespace mxIrigbCardConf
             mxIrig.mxIrigbSetInputSignalType(this.irigbCardHandle,
                                              _PORT_LIST_.MXIRIG_FIBER_IN_PORT,
                                              (_SIGNAL_TYPE_)signalType,
-                                             (inverse == 0 ? false : true));
+                                             inverse != 0);
 
             mxIrig.mxIrigbSetInputParityCheckMode(this.irigbCardHandle,
                                                   _RTC_SYNC_SOURCE_.MXIRIG_SYNC_BY_FIBER,
@@ -994,7 +994,7 @@ namespace mxIrigbCardConf
             mxIrig.mxIrigbSetInputSignalType(this.irigbCardHandle,
                                              _PORT_LIST_.MXIRIG_IN_PORT_1,
                                              (_SIGNAL_TYPE_)signalType,
-                                             (inverse == 0 ? false : true));
+                                             inverse != 0);
 
             mxIrig.mxIrigbSetInputParityCheckMode(this.irigbCardHandle,
                                                   _RTC_SYNC_SOURCE_.MXIRIG_SYNC_BY_IN_PORT_1,
@@ -1018,7 +1018,7 @@ namespace mxIrigbCardConf
                                               _PORT_LIST_.MXIRIG_IN_PORT_1,
                                               (_SIGNAL_TYPE_)signalType,
                                               (_OUTPUT_MODE_)outMode,
-                                              (inverse != 0 ? true : false));
+                                              inverse != 0);
 
             try
             {
@@ -1036,7 +1036,7 @@ namespace mxIrigbCardConf
                                               _PORT_LIST_.MXIRIG_OUT_PORT_2,
                                               (_SIGNAL_TYPE_)signalType,
                                               (_OUTPUT_MODE_)outMode,
-                                              (inverse != 0 ? true : false));
+                                              inverse != 0);
 
             try
             {
@@ -1054,7 +1054,7 @@ namespace mxIrigbCardConf
                                               _PORT_LIST_.MXIRIG_OUT_PORT_3,
                                               (_SIGNAL_TYPE_)signalType,
                                               (_OUTPUT_MODE_)outMode,
-                                              (inverse != 0 ? true : false));
+                                              inverse != 0);
 
             try
             {
@@ -1072,7 +1072,7 @@ namespace mxIrigbCardConf
                                               _PORT_LIST_.MXIRIG_OUT_PORT_4,
                                               (_SIGNAL_TYPE_)signalType,
                                               (_OUTPUT_MODE_)outMode,
-                                              (inverse != 0 ? true : false));
+                                              inverse != 0);
 
             int pulseWidthMs = 0;
             try
@@ -1232,7 +1232,6 @@ namespace mxIrigbCardConf
             int pulseWidthMs = 0;
             try
             {
-                pulseWidthMs = 0;
                 pulseWidthMs = Convert.ToInt32(this.textBoxPpsWidth.Text);
                 software.SetValue(@"PpsOutputWidth", pulseWidthMs, RegistryValueKind.DWord);
             }
@@ -1244,7 +1243,6 @@ namespace mxIrigbCardConf
             int parity = 0;
             try
             {
-                parity = 0;
                 // The combo index is stored as is. The Even and Odd indexes equal their
                 // _PARITY_CHECK_MODE_ values, which GetParameter casts back.
                 parity = this.comboBoxOutputParityMode.SelectedIndex;
@@ -1257,20 +1255,15 @@ namespace mxIrigbCardConf
 
 
             //--Sync            
-            int timeSyncSrc = 0, sec = 0, syncEnable = 0;
+            int sec = 0, syncEnable = 0;
             try
             {
-                timeSyncSrc = 0;
-                sec = 0;
-                syncEnable = 0;
-
                 _RTC_SYNC_SOURCE_ srcOut;
                 // Turns this card's two-entry list back into an enum value before saving.
                 if (hardwareId == (int)_MXIRIG_CARD_ID_.MXIRIG_PCIE_C37)
                 {
-                    int tempint = this.comboBoxTimeSyncSrc.SelectedIndex;
                     //free run index is: 0
-                    if (tempint == 1)
+                    if (this.comboBoxTimeSyncSrc.SelectedIndex == 1)
                     {
                         //in_port_1 index is: 2
                         srcOut = _RTC_SYNC_SOURCE_.MXIRIG_SYNC_BY_IN_PORT_1;

@@ -937,8 +937,8 @@ namespace mxIrigbCardConf
         private void GetParameter()
         {
             string keypath = @"SOFTWARE\SELMERIA\IRIGPCI";
-            RegistryKey hkml = Registry.LocalMachine;
-            RegistryKey software = hkml.OpenSubKey(keypath);
+            RegistryKey hklm = Registry.LocalMachine;
+            RegistryKey software = hklm.OpenSubKey(keypath);
             if (software == null)
             {
                 return;
@@ -1131,11 +1131,11 @@ namespace mxIrigbCardConf
         private void SetParameter()
         {
             string keypath = @"SOFTWARE\SELMERIA\IRIGPCI";
-            RegistryKey hkml = Registry.LocalMachine;
-            RegistryKey software = hkml.OpenSubKey(keypath, true);
+            RegistryKey hklm = Registry.LocalMachine;
+            RegistryKey software = hklm.OpenSubKey(keypath, true);
             if (software == null)
             {
-                software = hkml.CreateSubKey(keypath);
+                software = hklm.CreateSubKey(keypath);
             }
 
             if (software == null)

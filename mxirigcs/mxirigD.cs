@@ -5,14 +5,14 @@ using System.Runtime.InteropServices;
 
 namespace mxirigcs
 {
+    /// <summary>
+    /// Every import sets SetLastError, so when a call returns false, Marshal.GetLastWin32Error
+    /// read straight afterwards gives the native error code. Any other P/Invoke made in between
+    /// can overwrite that code.
+    /// </summary>
     public class mxIrig
     {
 
-        /// <summary>
-        /// Every import sets SetLastError, so when a call returns false, Marshal.GetLastWin32Error
-        /// read straight afterwards gives the native error code. Any other P/Invoke made in between
-        /// can overwrite that code.
-        /// </summary>
         const string mxirigDllName = "mxirig.dll";   // defined in mxirig.dll
 
         [DllImport(mxirigDllName, SetLastError = true)]
@@ -188,12 +188,12 @@ namespace mxirigcs
     }
 
     // Start IRIG-B BOARD DEFINITIONS --------------------------------------
+    /// <summary>
+    /// The ids are explicit and not contiguous: values 3 to 6 have no member. A value read by
+    /// mxIrigbGetHardwareID may therefore match no member.
+    /// </summary>
     public enum _IRIGB_BOARD_HWID_
     {
-        /// <summary>
-        /// The ids are explicit and not contiguous: values 3 to 6 have no member. A value read by
-        /// mxIrigbGetHardwareID may therefore match no member.
-        /// </summary>
         DA_IRIGB_4DIO_PCI104 = 1,
         DE2_IRIGB_4DIO = 2,
         DA_IRIGB_S = 7,
@@ -212,13 +212,13 @@ namespace mxirigcs
         MXIRIG_USB_1T1D = 5
     }
     /* Registers define */
+    /// <summary>
+    /// Members after DEVICEID take implicit consecutive values, so DATECODE is 1 and NLEDCON is
+    /// 31. Inserting, removing or reordering a member changes the value of every member after
+    /// it.
+    /// </summary>
     public enum _FPGA_REGS_ : UInt32
     {
-        /// <summary>
-        /// Members after DEVICEID take implicit consecutive values, so DATECODE is 1 and NLEDCON is
-        /// 31. Inserting, removing or reordering a member changes the value of every member after
-        /// it.
-        /// </summary>
         DEVICEID = 0,
         DATECODE,
         SYSCON,
@@ -280,12 +280,12 @@ namespace mxirigcs
         MXIRIG_TYPE_DIF = TYPE_DIFFERENTIAL,
         MXIRIG_TYPE_NONE = TYPE_UNKNOWN
     }
+    /// <summary>
+    /// This is passed by ref to mxIrigbGetSignalStatus, so these values must match the codes
+    /// the driver writes.
+    /// </summary>
     public enum _IRIG_SIGNAL_STATUS_ : int
     {
-        /// <summary>
-        /// This is passed by ref to mxIrigbGetSignalStatus, so these values must match the codes
-        /// the driver writes.
-        /// </summary>
         IRIG_STATUS_NORMAL = 0,
         IRIG_STATUS_OFF_LINE,
         IRIG_STATUS_FRAME_ERROR,
@@ -337,6 +337,11 @@ namespace mxirigcs
     // End IRIG-B BOARD DEFINITIONS --------------------------------------
 
     /* RTCTIME -this data structure is included in mxoutput.h */
+    /// <summary>
+    /// The layout is sequential, so field order and types must match the native structure
+    /// exactly. With 7 ints (28 bytes) followed by 8 bytes, reordering or retyping any field
+    /// shifts every later field the driver reads or writes.
+    /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     public struct RTCTIME
     {
@@ -360,11 +365,6 @@ namespace mxirigcs
          * /0x04 ... 59th second inserted/deleted
          */
         public byte lsp;
-        /// <summary>
-        /// The layout is sequential, so field order and types must match the native structure
-        /// exactly. With 7 ints (28 bytes) followed by 9 bytes, reordering or retyping any field
-        /// shifts every later field the driver reads or writes.
-        /// </summary>
         public byte ls;
         public byte dsp;
         public byte dst;

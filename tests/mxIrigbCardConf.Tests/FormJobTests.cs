@@ -48,6 +48,7 @@ namespace mxIrigbCardConf.Tests
             Assert.Equal("Selmeria Irig-B device not found!", CaptureMessage(() => form = this.Open()));
             Assert.False(form.Visible);
         }
+
         [Fact]
         public void SavedSettingsReachTheCardAndTheForm()
         {
